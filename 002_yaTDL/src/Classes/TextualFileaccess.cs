@@ -74,8 +74,11 @@ namespace yaTDL.Classes {
             return (text ?? "").Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\r", "\\r").Replace("\n", "\\n");
         }
 
+        /// <summary>
+        /// Undoes escape: each of \\, \t, \r and \n becomes the character it stands for.
+        /// </summary>
         private static string unescape(string text) {
-            return Regex.Replace(text, @"\\([\\trn])", m => "\\\t\r\n"["\\trn".IndexOf(m.Groups[1].Value)].ToString());
+            return Regex.Replace(text, @"\\([\\trn])", m => "\\\t\r\n"["\\trn".IndexOf(m.Groups[1].Value[0])].ToString());
         }
     }// </class>
 }// </ns>
