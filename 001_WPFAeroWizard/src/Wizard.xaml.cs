@@ -133,7 +133,11 @@ namespace WPFAeroWizard
 
             border_top.MouseDown += delegate(object d, System.Windows.Input.MouseButtonEventArgs f)
             {
-                DragMove();
+                // DragMove throws unless the left button is down, so the other buttons do nothing.
+                if (f.ChangedButton == System.Windows.Input.MouseButton.Left)
+                {
+                    DragMove();
+                }
             };
         }
 

@@ -85,6 +85,8 @@ namespace yaTDL {
             SystemEvents.TimeChanged -= DateChanged_SystemEvents_TimeChanged;
             SystemEvents.PowerModeChanged -= SystemEvents_PowerModeChanged;
             SystemEvents.SessionSwitch -= SystemEvents_SessionSwitch;
+            // Disposing the timer also stops it.
+            DateChanged_timer.Dispose();
         }
     }// </class>
 }// </ns>

@@ -115,9 +115,9 @@ namespace yaTDL {
             loadTheme();
 
             // The top border and status bar act as drag handles, since with glass they stand in
-            // for a title bar.
-            border_top.MouseDown += new MouseButtonEventHandler((object s, MouseButtonEventArgs args) => { DragMove(); });
-            statusBar1.MouseDown += new MouseButtonEventHandler((object s, MouseButtonEventArgs args) => { DragMove(); });
+            // for a title bar. DragMove throws unless the left button is down, so only it drags.
+            border_top.MouseDown += new MouseButtonEventHandler((object s, MouseButtonEventArgs args) => { if (args.ChangedButton == MouseButton.Left) { DragMove(); } });
+            statusBar1.MouseDown += new MouseButtonEventHandler((object s, MouseButtonEventArgs args) => { if (args.ChangedButton == MouseButton.Left) { DragMove(); } });
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e) {

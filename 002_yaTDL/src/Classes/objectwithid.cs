@@ -39,13 +39,12 @@ namespace yaTDL.Classes {
             }
         }
         /// <summary>
-        /// (Re)generates the ID using the prefix and the hash code
-        /// of the current date and time.
+        /// (Re)generates the ID using the prefix and a new Guid,
+        /// so objects created within one clock tick still get different IDs.
         /// </summary>
         protected void CreateID() {
-            // A negative hash gives an ID with a minus sign after the prefix. This runs from the
-            // base constructor, before any subclass has subscribed to IdChanged.
-            ID = idPrefix + DateTime.Now.GetHashCode().ToString();
+            // This runs from the base constructor, before any subclass has subscribed to IdChanged.
+            ID = idPrefix + Guid.NewGuid().ToString();
         }
     }// </class>
 }// </ns>

@@ -114,7 +114,7 @@ namespace yaTDL.Controls {
                 if (dateDifference < 0) { // DueDate < Today
                     label_dueDate.Background = (LinearGradientBrush)this.Resources["taskControl_Brush_red"];
                 }
-                if (dateDifference > 0) { // DueDate > Today
+                if (dateDifference > 0 && dueDateString != "Tomorrow") { // DueDate > Tomorrow
                     label_dueDate.Background = (LinearGradientBrush)this.Resources["taskControl_Brush_yellow"];
                 }
                 datePicker1.SelectedDate = task.DueDate;
@@ -222,7 +222,7 @@ namespace yaTDL.Controls {
         #region IDisposable Member
 
         /// <summary>
-        /// Cleans up stuff (unassigns from static event)
+        /// Cleans up stuff (unassigns from the static event and the task's event)
         /// </summary>
         public void Dispose() {
             cleanUp();
@@ -233,6 +233,7 @@ namespace yaTDL.Controls {
             // A new delegate for the same method and target removes the earlier one, because
             // delegate equality compares both.
             ApplicationEvents.DateChanged -= new EventHandler(ApplicationEvents_DateChanged);
+            task.TaskPropertyChanged -= new System.EventHandler<TaskPropertyChangedEventArgs>(task_TaskPropertyChanged);
         }
 
         ~TaskControl() {

@@ -73,7 +73,8 @@ namespace yaTDL.Wizards.Export_Import {
         }
 
         private void Button_Click(object sender, RoutedEventArgs e) {
-            dialog.ShowDialog();
+            // A cancelled dialog keeps the typed path.
+            if (dialog.ShowDialog() != DialogResult.OK) { return; }
             FileName = dialog.FileName;
             wizard.button_next_IsEnabled = canWrite(FileName);
         }

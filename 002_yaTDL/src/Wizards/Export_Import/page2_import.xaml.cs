@@ -63,7 +63,8 @@ namespace yaTDL.Wizards.Export_Import {
         }
 
         private void Button_Click(object sender, RoutedEventArgs e) {
-            dialog.ShowDialog();
+            // A cancelled dialog keeps the typed path.
+            if (dialog.ShowDialog() != DialogResult.OK) { return; }
             // Setting the text raises TextChanged, which repeats this check. The explicit call
             // below also covers a path that did not change.
             FileName = dialog.FileName;
