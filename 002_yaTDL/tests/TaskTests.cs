@@ -46,5 +46,18 @@ namespace yaTDL.Tests {
             task.DueDate = new DateTime(2030, 5, 17);
             Assert.Equal(new DateTime(2030, 5, 17).ToShortDateString(), task.DueDate_String);
         }
+
+        [Fact]
+        public void TasksCreatedInOneLoopGetDistinctIDs() {
+            // Many of these are made within one clock tick.
+            Task[] tasks = new Task[3000000];
+            for (int i = 0; i < tasks.Length; i++) {
+                tasks[i] = new Task();
+            }
+            HashSet<string> ids = new HashSet<string>();
+            foreach (Task task in tasks) {
+                Assert.True(ids.Add(task.ID), "Two tasks share the ID " + task.ID);
+            }
+        }
     }// </class>
 }// </ns>
