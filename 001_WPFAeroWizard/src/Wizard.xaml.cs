@@ -89,13 +89,11 @@ namespace WPFAeroWizard
         {
             get
             {
-                bool defaultVisualStyle = true;
-
                 // Any visual style whose display name contains "AERO" counts as Aero; composition
                 // on gives Aero, off gives AeroBasic, anything else Classic.
                 if (System.Windows.Forms.VisualStyles.VisualStyleInformation.DisplayName.ToUpper().Contains("AERO"))
                 {
-                    if (GlassHelper.IsCompositionEnabled == defaultVisualStyle) return theme.Aero;
+                    if (GlassHelper.IsCompositionEnabled) return theme.Aero;
                     else return theme.AeroBasic;
                 }
 
@@ -216,8 +214,6 @@ namespace WPFAeroWizard
 
         private void setUIColours()
         {
-            bool DefaultVisualStyle = true;
-
             switch (currentTheme)
             {
                 case theme.Aero:
@@ -229,7 +225,7 @@ namespace WPFAeroWizard
                     // AeroBasic has no glass, so the header uses a gradient that changes with the
                     // window's active state.
                     if (IsActive == false) border_top.Background = (Brush)this.Resources["Background_Header_AeroBasic_NotActive"];
-                    else if (IsActive == DefaultVisualStyle) border_top.Background = (Brush)this.Resources["Background_Header_AeroBasic_Active"];
+                    else if (IsActive) border_top.Background = (Brush)this.Resources["Background_Header_AeroBasic_Active"];
 
                     break;
 
@@ -362,7 +358,7 @@ namespace WPFAeroWizard
             }
             set
             {
-                button_next.Content = (object)value;
+                button_next.Content = value;
             }
         }
         public string button_cancel_Text
@@ -373,7 +369,7 @@ namespace WPFAeroWizard
             }
             set
             {
-                button_cancel.Content = (object)value;
+                button_cancel.Content = value;
             }
         }
 
