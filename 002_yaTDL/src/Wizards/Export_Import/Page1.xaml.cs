@@ -47,14 +47,14 @@ namespace yaTDL.Wizards.Export_Import
             wizard.LoadPage(nextPage);
         }
 
-        private IWizard i;
+        private IWizard _wizard;
         /// <summary>
         /// Must be set before Loaded or either button handler runs, since they all dereference it.
         /// </summary>
         public IWizard wizard
         {
-            get { return i; }
-            set { i = value; }
+            get { return _wizard; }
+            set { _wizard = value; }
         }
         public void Button_Cancel_Click()
         {
