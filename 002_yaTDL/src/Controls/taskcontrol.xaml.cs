@@ -153,7 +153,7 @@ namespace yaTDL.Controls {
             if (combobox_priority.SelectedIndex == -1) {
                 task.Priority = 4;
             } else {
-                task.Priority = (int)combobox_priority.SelectedIndex + 1;
+                task.Priority = combobox_priority.SelectedIndex + 1;
             }
         }
 
