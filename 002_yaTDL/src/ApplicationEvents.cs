@@ -74,7 +74,8 @@ namespace yaTDL {
 
         private static void DateChanged_resetTimer() {
             DateChanged_timer.Stop();
-            DateChanged_timer.Interval = 0x5265c00 - (int)DateTime.Now.TimeOfDay.TotalMilliseconds;
+            // Ticks at midnight: a day has 86400000 milliseconds.
+            DateChanged_timer.Interval = 86400000 - (int)DateTime.Now.TimeOfDay.TotalMilliseconds;
             DateChanged_timer.Start();
         }
 
