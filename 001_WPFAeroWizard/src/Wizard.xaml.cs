@@ -129,10 +129,10 @@ namespace WPFAeroWizard
             // exists only after the source is initialized.
             loadTheme();
 
-            border_top.MouseDown += delegate(object d, System.Windows.Input.MouseButtonEventArgs f)
+            border_top.MouseDown += delegate(object sender, System.Windows.Input.MouseButtonEventArgs args)
             {
                 // DragMove throws unless the left button is down, so the other buttons do nothing.
-                if (f.ChangedButton == System.Windows.Input.MouseButton.Left)
+                if (args.ChangedButton == System.Windows.Input.MouseButton.Left)
                 {
                     DragMove();
                 }
